@@ -24,7 +24,7 @@ public class GManager : MonoBehaviour
     void Awake()
     {
 
-        camerascript.GetComponent<ob>().yMinLimit = 35;
+        camerascript.GetComponent<garagecamer>().yMinLimit = 35;
         players[MainMenu.currentcar].SetActive(true);
         // The start point is the child of poistions at index level minus 1, so level 1 uses child
         // 0. The container needs at least as many children as there are levels.
@@ -167,7 +167,7 @@ public class GManager : MonoBehaviour
         istouch = true;
         // Touching a control lowers the camera's minimum vertical angle from the 35 set in Awake
         // to 20. Releasing the control does not restore it.
-        camerascript.GetComponent<ob>().yMinLimit = 20;
+        camerascript.GetComponent<garagecamer>().yMinLimit = 20;
 
     }
 
@@ -358,7 +358,7 @@ public class GManager : MonoBehaviour
 
     public void camer_rotation()
     {
-        maincamera.GetComponent<ob>().autoRotateOn = false;
+        maincamera.GetComponent<garagecamer>().autoRotateOn = false;
     }
 
     /// <summary>
@@ -499,7 +499,7 @@ public class GManager : MonoBehaviour
 
     public void level_comp2() //autoband
     {
-        camerascript.GetComponent<ob>().autoRotateOn = true;
+        camerascript.GetComponent<garagecamer>().autoRotateOn = true;
         Invoke("autoband", 0.2f);
 
 
@@ -534,7 +534,7 @@ public class GManager : MonoBehaviour
 
     public void autoband()
     {
-        camerascript.GetComponent<ob>().yMaxLimit = 55;
+        camerascript.GetComponent<garagecamer>().yMaxLimit = 55;
 
         Invoke("acb", 5);
     }
@@ -554,7 +554,7 @@ public class GManager : MonoBehaviour
     public void acb()
     {
         Invoke("levelcomp3", .1f);
-        camerascript.GetComponent<ob>().autoRotateOn = false;
+        camerascript.GetComponent<garagecamer>().autoRotateOn = false;
     }
 
     /// <summary>
