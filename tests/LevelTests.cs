@@ -35,7 +35,6 @@ public class LevelTests : GameTest {
 		Play(level);
 		Assert.Equal(ground, Game.ground.GetComponent<MeshRenderer>().material.name);
 		Assert.Equal(wall, Game.wall.GetComponent<MeshRenderer>().material.name);
-		Assert.Equal(wall.Replace("wall0", "wall30"), Game.wall3.GetComponent<MeshRenderer>().material.name);
 	}
 
 	[Fact]

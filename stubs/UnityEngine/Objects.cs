@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's objects, not the engine: GameObjects with their components and
 // transforms, kept in the loaded scene. No rendering and no physics.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
