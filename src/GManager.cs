@@ -194,6 +194,7 @@ public class GManager : MonoBehaviour
             // Every branch that leaves the pause or end panels resets timeScale to 1, because
             // pause_ads may have set it to 0.
             Time.timeScale = 1;
+            CancelInvoke("pause_ads");
             levelpause.SetActive(false);
             AdsManager.Instance.HideBanner_native();
             AdsManager.Instance.HideBanner();
@@ -205,6 +206,7 @@ public class GManager : MonoBehaviour
         else if ((nam == "retry"))
         {
             Time.timeScale = 1;
+            CancelInvoke("pause_ads");
             // The reload waits 6 s so the loading panel and ads can show first. timeScale is
             // restored first so this Invoke is able to fire.
             Invoke("restartdelay", 6);
@@ -273,6 +275,7 @@ public class GManager : MonoBehaviour
         else if (nam == "home") //home
         {
             Time.timeScale = 1;
+            CancelInvoke("pause_ads");
             iscomp = false;
 
             loading.SetActive(true);

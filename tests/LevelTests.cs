@@ -56,6 +56,11 @@ public class LevelTests : GameTest {
 		Game.buttons("resume");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Game.levelpause.activeSelf);
+		Game.buttons("pause");
+		Engine.Run(0.1f);
+		Game.buttons("resume");
+		Engine.Run(0.3f);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

@@ -11,6 +11,8 @@ namespace UnityEngine {
 			public double due;
 			public long after;
 			public Action run;
+			public MonoBehaviour owner;
+			public string method;
 		}
 
 		static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
@@ -52,8 +54,9 @@ namespace UnityEngine {
 			}
 			var due = timers.Where(t => t.after < frame && t.due <= time + 1e-6).OrderBy(t => t.due).ToList();
 			foreach (var timer in due) {
-				timers.Remove(timer);
-				timer.run();
+				if (timers.Remove(timer)) {
+					timer.run();
+				}
 			}
 			foreach (var script in Scripts(objects).Where(s => s.started && s.enabled)) {
 				script.Call("LateUpdate");
@@ -110,8 +113,12 @@ namespace UnityEngine {
 			Input.touches = new Touch[0];
 		}
 
-		internal static void After(float seconds, Action run) {
-			timers.Add(new Timer { due = time + seconds, after = frame, run = run });
+		internal static void After(float seconds, Action run, MonoBehaviour owner = null, string method = null) {
+			timers.Add(new Timer { due = time + seconds, after = frame, run = run, owner = owner, method = method });
+		}
+
+		internal static void Cancel(MonoBehaviour owner, string method) {
+			timers.RemoveAll(t => t.owner == owner && t.method == method);
 		}
 
 		// Runs a coroutine to its next yield, then waits a frame, or scaled time for WaitForSeconds.

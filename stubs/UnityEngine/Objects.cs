@@ -63,7 +63,11 @@ namespace UnityEngine {
 		internal bool awoken, started;
 
 		public void Invoke(string methodName, float time) {
-			Engine.After(time, () => Call(methodName));
+			Engine.After(time, () => Call(methodName), this, methodName);
+		}
+
+		public void CancelInvoke(string methodName) {
+			Engine.Cancel(this, methodName);
 		}
 
 		public void StartCoroutine(IEnumerator routine) {
