@@ -6,6 +6,7 @@ public class GManager : MonoBehaviour
     public GameObject levels, poistions, levelfailpanel, levelcomplete, levelpause, settingpanel, hud, poprates, buy_car_panel, loading, ground, wall, wall1, wall2, wall3;
     public GameObject[] players, plyrbodies, extrabody;
     public bool istouch;
+    bool comp_started;
     public GameObject steeringsize, maincamera, gearhandle, nbar;
     public int gamecoins;
     public Text gamecoinstext;
@@ -371,12 +372,14 @@ public class GManager : MonoBehaviour
     /// </summary>
     public void level_comp()
     {
+        // A second call during the 5.8 s chain, such as the finish trigger firing twice, neither
+        // pays again nor runs the chain again.
+        if (comp_started) return;
+        comp_started = true;
         // When dummychecking is set, the camera sequence and panel still run but no progress or
         // coins are saved.
         if (MainMenu.dummychecking == false)
         {
-            // The levelcomplete check keeps coins from being paid twice only once the panel is
-            // open. A second call during the 5.8 s chain still pays again.
             if (levelcomplete.activeSelf == false)
             {
                 // The unlocked-level record only moves forward and is capped at 25. Replaying an
