@@ -23,7 +23,7 @@ public class OrbitCamera : MonoBehaviour {
 
 		if (Input.GetButton ("Fire1")) {
 			transform.Rotate (new Vector3 (0f, deltaX, 0f) * Time.deltaTime * speed);
-			rotSpeed =  -Input.GetAxis("Mouse X")  * Time.deltaTime * speed; 
+			rotSpeed = deltaX * Time.deltaTime * speed;
 		} else {
 			// When not dragging, the spin eases toward 0.75 rather than 0, so the camera keeps
 			// turning slowly on its own.
