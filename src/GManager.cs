@@ -29,12 +29,12 @@ public class GManager : MonoBehaviour
         players[MainMenu.currentcar].SetActive(true);
         // The start point is the child of poistions at index level minus 1, so level 1 uses child
         // 0. The container needs at least as many children as there are levels.
-        players[MainMenu.currentcar].transform.position = poistions.transform.GetChild((MainMenu.currentlevel) - 1).transform.position;
-        players[MainMenu.currentcar].transform.rotation = poistions.transform.GetChild((MainMenu.currentlevel) - 1).transform.rotation;
-        levels.transform.GetChild((MainMenu.currentlevel) - 1).gameObject.SetActive(true);
+        players[MainMenu.currentcar].transform.position = poistions.transform.GetChild(MainMenu.currentlevel - 1).transform.position;
+        players[MainMenu.currentcar].transform.rotation = poistions.transform.GetChild(MainMenu.currentlevel - 1).transform.rotation;
+        levels.transform.GetChild(MainMenu.currentlevel - 1).gameObject.SetActive(true);
         iscarbuy = false;
-        // A negative sleep timeout in Unity means the screen never dims during play.
-        Screen.sleepTimeout = (-1);
+        // Keeps the screen awake during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 
         // For control 0 both steering flags are cleared. Options 1 and 2 set only their own flag
@@ -119,7 +119,7 @@ public class GManager : MonoBehaviour
 
     void Start()
     {
-        Screen.sleepTimeout = (-1);
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // The static gm is assigned in Start, not Awake, so other objects' Awake methods still see
         // the previous value or null.
         gm = this;
@@ -204,7 +204,7 @@ public class GManager : MonoBehaviour
 
         }
 
-        else if ((nam == "retry"))
+        else if (nam == "retry")
         {
             Time.timeScale = 1;
             CancelInvoke("pause_ads");
@@ -219,7 +219,7 @@ public class GManager : MonoBehaviour
 
 
         }
-        else if ((nam == "next")) //next
+        else if (nam == "next") //next
         {
             Time.timeScale = 1;
             // The car purchase offer appears only after level 3, only if "meri" was never set, and
@@ -288,14 +288,14 @@ public class GManager : MonoBehaviour
 
 
         }
-        else if ((nam == "setting")) //setting
+        else if (nam == "setting") //setting
         {
             settingpanel.SetActive(true);
             AdsManager.Instance.ShowBannerAtTopRight();
 
 
         }
-        else if ((nam == "cross")) //setting
+        else if (nam == "cross") //setting
         {
             settingpanel.SetActive(false);
             AdsManager.Instance.HideBanner();
@@ -392,12 +392,12 @@ public class GManager : MonoBehaviour
                 // zero coins make exactly 2100, the total the "next" branch checks for on level 3.
                 if (MainMenu.currentlevel < 4)
                 {
-                    gamecoins = (PlayerPrefs.GetInt("gamecoins") + 700);
+                    gamecoins = PlayerPrefs.GetInt("gamecoins") + 700;
                     PlayerPrefs.SetInt("gamecoins", gamecoins);
                 }
                 else
                 {
-                    gamecoins = (PlayerPrefs.GetInt("gamecoins") + 300);
+                    gamecoins = PlayerPrefs.GetInt("gamecoins") + 300;
                     PlayerPrefs.SetInt("gamecoins", gamecoins);
                 }
                 Invoke("level_comp2", 0.5f);

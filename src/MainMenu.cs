@@ -379,7 +379,7 @@ public class MainMenu : MonoBehaviour
             // example, 2500 coins leaves 500.
             if (PlayerPrefs.GetInt("gamecoins") >= 2000)
             {
-                PlayerPrefs.SetInt("gamecoins", (PlayerPrefs.GetInt("gamecoins") - 2000));
+                PlayerPrefs.SetInt("gamecoins", PlayerPrefs.GetInt("gamecoins") - 2000);
                 cointext.text = PlayerPrefs.GetInt("gamecoins").ToString();
                 PlayerPrefs.SetInt("car" + index, 1);
                 PlayerPrefs.SetInt("car", index);
@@ -390,7 +390,7 @@ public class MainMenu : MonoBehaviour
             }
             else if (PlayerPrefs.GetInt("gamecoins") >= 4000)
             {
-                PlayerPrefs.SetInt("gamecoins", (PlayerPrefs.GetInt("gamecoins") - 4000));
+                PlayerPrefs.SetInt("gamecoins", PlayerPrefs.GetInt("gamecoins") - 4000);
                 cointext.text = PlayerPrefs.GetInt("gamecoins").ToString();
                 PlayerPrefs.SetInt("car" + index, 1);
                 PlayerPrefs.SetInt("car", index);
@@ -401,7 +401,7 @@ public class MainMenu : MonoBehaviour
             }
             else if (PlayerPrefs.GetInt("gamecoins") >= 6000)
             {
-                PlayerPrefs.SetInt("gamecoins", (PlayerPrefs.GetInt("gamecoins") - 6000));
+                PlayerPrefs.SetInt("gamecoins", PlayerPrefs.GetInt("gamecoins") - 6000);
                 cointext.text = PlayerPrefs.GetInt("gamecoins").ToString();
                 PlayerPrefs.SetInt("car" + index, 1);
                 PlayerPrefs.SetInt("car", index);

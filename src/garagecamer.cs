@@ -161,10 +161,8 @@ public class garagecamer : MonoBehaviour {
 			// Pitch stays within yMinLimit..yMaxLimit, -20..80 by default.
 			rotationXAxis = ClampAngle(rotationXAxis, yMinLimit, yMaxLimit);
 			
-			Quaternion fromRotation = Quaternion.Euler (rotationXAxis, rotationYAxis, 0); 
+			Quaternion rotation = Quaternion.Euler (rotationXAxis, rotationYAxis, 0); 
 			           
-			Quaternion rotation = fromRotation;
-			RaycastHit hit;
 			
 
 			// Places the camera distance units back along the rotated forward axis from the

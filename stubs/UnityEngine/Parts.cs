@@ -75,9 +75,6 @@ namespace UnityEngine {
 	public class Sprite {
 	}
 
-	public struct RaycastHit {
-	}
-
 	public class Collision {
 		internal Collision(GameObject other) {
 			gameObject = other;
