@@ -19,26 +19,26 @@ public class Col : MonoBehaviour {
 		
 	}
 
-	void OnCollisionEnter(Collision park)
+	void OnCollisionEnter(Collision collision)
 	{
-		if (park.gameObject.tag == "hurdl") {
-		hpark=park.gameObject ;
+		if (collision.gameObject.tag == "hurdl") {
+		hpark=collision.gameObject ;
 			// The obstacle needs a parent; disabling its Animator freezes it where it was hit.
-			if (park.gameObject.transform.parent.GetComponent<Animator> () != null) {
+			if (collision.gameObject.transform.parent.GetComponent<Animator> () != null) {
 				
-				park.gameObject.transform.parent.GetComponent<Animator> ().enabled = false;
+				collision.gameObject.transform.parent.GetComponent<Animator> ().enabled = false;
 
 			} 
 				// Flashes between redmat and the original material every 0.25 s, looping until the
 				// coroutine stops with this object.
-				StartCoroutine (red (park.gameObject, park.gameObject.GetComponent<MeshRenderer>().material));
+				StartCoroutine (flash_red (collision.gameObject, collision.gameObject.GetComponent<MeshRenderer>().material));
 
 				Debug.Log ("lostsssss");
 				// Makes the car kinematic after 0.05 s, freezing it in place.
 				Invoke ("stop", 0.05f);
 				GManager.gm.level_fail ();
 			
-		} else if (park.gameObject.tag == "finish") {
+		} else if (collision.gameObject.tag == "finish") {
 			
 			this.GetComponent<Rigidbody>().isKinematic=true;
 
@@ -55,31 +55,31 @@ public class Col : MonoBehaviour {
 				GManager.gm.level_comp ();
 			}
 
-		} else if (park.gameObject.tag == "round") {
+		} else if (collision.gameObject.tag == "round") {
 			
 			print ("hello1");
-			if (park.gameObject.transform.parent.GetComponent<Animator> () != null) {
+			if (collision.gameObject.transform.parent.GetComponent<Animator> () != null) {
 				
-				park.gameObject.transform.parent.GetComponent<Animator> ().enabled = false;
+				collision.gameObject.transform.parent.GetComponent<Animator> ().enabled = false;
 
 			} 
-				StartCoroutine (redd (park.gameObject, park.gameObject.GetComponent<MeshRenderer>().material));
-			    parkk=park.gameObject;
+				StartCoroutine (flash_red_round (collision.gameObject, collision.gameObject.GetComponent<MeshRenderer>().material));
+			    parkk=collision.gameObject;
 				// round is a Material reference, so changing its color affects every renderer that
 				// shares it.
 				round.color = Color.red;
 			    // The hit object needs at least two material slots.
-			    park.gameObject.GetComponent<MeshRenderer>().materials[1].color = Color.red;
+			    collision.gameObject.GetComponent<MeshRenderer>().materials[1].color = Color.red;
 				Invoke ("stop", 0.05f);
 				GManager.gm.level_fail ();
 			// Started by name, so the string must match the method name.
-			StartCoroutine ("redds");
+			StartCoroutine ("flash_round_color");
 		}
 	}
 
 
 
-	IEnumerator red(GameObject obj, Material objmat){
+	IEnumerator flash_red(GameObject obj, Material objmat){
 		while (true) {
 			obj.GetComponent<MeshRenderer> ().material = redmat;
 			yield return new WaitForSeconds (0.25f);
@@ -90,7 +90,7 @@ public class Col : MonoBehaviour {
 		}
 	}
 	public Material round;
-	IEnumerator redd(GameObject obj, Material objmat){
+	IEnumerator flash_red_round(GameObject obj, Material objmat){
 		while (true) {
 			obj.GetComponent<MeshRenderer> ().material = redmat;
 			round.color=Color.red;
@@ -101,7 +101,7 @@ public class Col : MonoBehaviour {
 
 		}
 	}
-	IEnumerator redds(){
+	IEnumerator flash_round_color(){
 		while (true) {
 		
 			round.color=Color.red;

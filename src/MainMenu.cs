@@ -593,11 +593,11 @@ public class MainMenu : MonoBehaviour
         AdsManager.Instance.native_admob();
     }
 
-    public void levels_rewards(int lels)
+    public void levels_rewards(int level)
     {
         // Remembers which level the rewarded video is for, so levels_rewards_work can unlock it
         // once the reward arrives.
-        dummycurrentlevels = lels;
+        dummycurrentlevels = level;
         coin_rewarded = false;
         RewardedVideo_Admob.Instance.Reward_Video_Show();
 
