@@ -14,7 +14,7 @@ public class GManager : MonoBehaviour
     public static GManager gm = null;
     public Dropdown control_down;
     public Texture[] car7texture;
-    public static int cuurent_car_color, cuurent_car_handle;
+    public static int current_car_color, current_car_handle;
     public Sprite dimage, rimage;
     public Scrollbar gearscrollbar;
     public int valuesleft;
@@ -61,21 +61,21 @@ public class GManager : MonoBehaviour
       
 
         // Handle sizes 0, 1 and 2 scale the steering control to 1, 1.2 and 1.5. Any other value
-        // leaves cuurent_car_handle at its previous static value.
+        // leaves current_car_handle at its previous static value.
         if (MainMenu.currenthandle == 0)
         {
-            cuurent_car_handle = MainMenu.currenthandle;
+            current_car_handle = MainMenu.currenthandle;
             steeringsize.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (MainMenu.currenthandle == 1)
         {
-            cuurent_car_handle = MainMenu.currenthandle;
+            current_car_handle = MainMenu.currenthandle;
             steeringsize.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
 
         }
         else if (MainMenu.currenthandle == 2)
         {
-            cuurent_car_handle = MainMenu.currenthandle;
+            current_car_handle = MainMenu.currenthandle;
             steeringsize.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
 
         }
@@ -144,19 +144,19 @@ public class GManager : MonoBehaviour
     {
 
 
-        if (cuurent_car_handle == 0)
+        if (current_car_handle == 0)
         {
-            MainMenu.currenthandle = cuurent_car_handle;
+            MainMenu.currenthandle = current_car_handle;
             steeringsize.transform.localScale = new Vector3(1, 1, 1);
         }
-        else if (cuurent_car_handle == 1)
+        else if (current_car_handle == 1)
         {
-          MainMenu.currenthandle= cuurent_car_handle;
+          MainMenu.currenthandle= current_car_handle;
             steeringsize.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
         }
-        else if (cuurent_car_handle == 2)
+        else if (current_car_handle == 2)
         {
-            MainMenu.currenthandle = cuurent_car_handle;
+            MainMenu.currenthandle = current_car_handle;
             steeringsize.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
         }
 
@@ -376,9 +376,9 @@ public class GManager : MonoBehaviour
         // pays again nor runs the chain again.
         if (comp_started) return;
         comp_started = true;
-        // When dummychecking is set, the camera sequence and panel still run but no progress or
+        // When rewarded_unlock is set, the camera sequence and panel still run but no progress or
         // coins are saved.
-        if (MainMenu.dummychecking == false)
+        if (MainMenu.rewarded_unlock == false)
         {
             if (levelcomplete.activeSelf == false)
             {
@@ -462,7 +462,7 @@ public class GManager : MonoBehaviour
 
     public void color(int color) //applying skin
     {
-        cuurent_car_color = color;
+        current_car_color = color;
 
 
 
@@ -474,7 +474,7 @@ public class GManager : MonoBehaviour
     {
 
 
-        cuurent_car_handle = handle;
+        current_car_handle = handle;
 
 
 

@@ -46,8 +46,8 @@ public class MainMenu : MonoBehaviour
     public AudioSource butonsound;
     public AudioSource panel_voice;
     public static bool coin_rewarded;
-    public static int dummycurrentlevels;
-    public static bool dummychecking;
+    public static int rewarded_level;
+    public static bool rewarded_unlock;
     public GameObject garaj;
 
     // Start is called before the first frame update
@@ -55,7 +55,7 @@ public class MainMenu : MonoBehaviour
     {
         // Both flags are cleared each time the menu scene starts.
         coin_rewarded = false;
-        dummychecking = false;
+        rewarded_unlock = false;
 
         // Keeps the screen awake while the menu is open.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -173,24 +173,24 @@ public class MainMenu : MonoBehaviour
         // Needs a MeshRenderer with at least five materials. Reading materials gives this renderer
         // its own copies, so the shared assets keep their colour. Values other than 1 to 4 leave
         // the colour unchanged.
-        if (GManager.cuurent_car_color == 1)
+        if (GManager.current_car_color == 1)
         {
             mainmenucar.GetComponent<MeshRenderer>().materials[0].color = Color.white;
             mainmenucar.GetComponent<MeshRenderer>().materials[4].color = Color.white;
         }
-        else if (GManager.cuurent_car_color == 2)
+        else if (GManager.current_car_color == 2)
         {
             mainmenucar.GetComponent<MeshRenderer>().materials[0].color = Color.red;
             mainmenucar.GetComponent<MeshRenderer>().materials[4].color = Color.red;
 
         }
-        else if (GManager.cuurent_car_color == 3)
+        else if (GManager.current_car_color == 3)
         {
             mainmenucar.GetComponent<MeshRenderer>().materials[0].color = Color.black;
             mainmenucar.GetComponent<MeshRenderer>().materials[4].color = Color.black;
 
         }
-        else if (GManager.cuurent_car_color == 4)
+        else if (GManager.current_car_color == 4)
         {
             mainmenucar.GetComponent<MeshRenderer>().materials[0].color = Color.blue;
             mainmenucar.GetComponent<MeshRenderer>().materials[4].color = Color.blue;
@@ -597,7 +597,7 @@ public class MainMenu : MonoBehaviour
     {
         // Remembers which level the rewarded video is for, so levels_rewards_work can unlock it
         // once the reward arrives.
-        dummycurrentlevels = level;
+        rewarded_level = level;
         coin_rewarded = false;
         RewardedVideo_Admob.Instance.Reward_Video_Show();
 
@@ -605,118 +605,118 @@ public class MainMenu : MonoBehaviour
     public void levels_rewards_work()
     {
         // Records that a rewarded unlock happened.
-        dummychecking = true ;
+        rewarded_unlock = true ;
 
        
         // Level number n maps to child n - 1 in both levels and rewarded_buttons, so level 2
         // unlocks child 1. Values outside 2 to 25 change nothing.
-        if (dummycurrentlevels == 2)
+        if (rewarded_level == 2)
         {
             rewarded_buttons.transform.GetChild(1).gameObject.SetActive(false);
             levels.transform.GetChild(1).GetComponent<Button>().interactable = true;
         }
-        else if (dummycurrentlevels == 3)
+        else if (rewarded_level == 3)
         {
             rewarded_buttons.transform.GetChild(2).gameObject.SetActive(false);
             levels.transform.GetChild(2).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 4)
+        else if (rewarded_level == 4)
         {
             rewarded_buttons.transform.GetChild(3).gameObject.SetActive(false);
             levels.transform.GetChild(3).GetComponent<Button>().interactable = true;
 
-        } else if (dummycurrentlevels == 5)
+        } else if (rewarded_level == 5)
         {
             rewarded_buttons.transform.GetChild(4).gameObject.SetActive(false);
             levels.transform.GetChild(4).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 6)
+        else if (rewarded_level == 6)
         {
             rewarded_buttons.transform.GetChild(5).gameObject.SetActive(false);
             levels.transform.GetChild(5).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 7)
+        else if (rewarded_level == 7)
         {
             rewarded_buttons.transform.GetChild(6).gameObject.SetActive(false);
             levels.transform.GetChild(6).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 8)
+        else if (rewarded_level == 8)
         {
             rewarded_buttons.transform.GetChild(7).gameObject.SetActive(false);
             levels.transform.GetChild(7).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 9)
+        else if (rewarded_level == 9)
         {
             rewarded_buttons.transform.GetChild(8).gameObject.SetActive(false);
             levels.transform.GetChild(8).GetComponent<Button>().interactable = true;
 
         }
-        if (dummycurrentlevels == 10)
+        if (rewarded_level == 10)
         {
             rewarded_buttons.transform.GetChild(9).gameObject.SetActive(false);
             levels.transform.GetChild(9).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 11)
+        else if (rewarded_level == 11)
         {
             rewarded_buttons.transform.GetChild(10).gameObject.SetActive(false);
             levels.transform.GetChild(10).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 12)
+        else if (rewarded_level == 12)
         {
             rewarded_buttons.transform.GetChild(11).gameObject.SetActive(false);
             levels.transform.GetChild(11).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 13)
+        else if (rewarded_level == 13)
         {
             rewarded_buttons.transform.GetChild(12).gameObject.SetActive(false);
             levels.transform.GetChild(12).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 14)
+        else if (rewarded_level == 14)
         {
             rewarded_buttons.transform.GetChild(13).gameObject.SetActive(false);
             levels.transform.GetChild(13).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 15)
+        else if (rewarded_level == 15)
         {
             rewarded_buttons.transform.GetChild(14).gameObject.SetActive(false);
             levels.transform.GetChild(14).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 16)
+        else if (rewarded_level == 16)
         {
             rewarded_buttons.transform.GetChild(15).gameObject.SetActive(false);
             levels.transform.GetChild(15).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 17)
+        else if (rewarded_level == 17)
         {
             rewarded_buttons.transform.GetChild(16).gameObject.SetActive(false);
             levels.transform.GetChild(16).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 18)
+        else if (rewarded_level == 18)
         {
             rewarded_buttons.transform.GetChild(17).gameObject.SetActive(false);
             levels.transform.GetChild(17).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 19)
+        else if (rewarded_level == 19)
         {
             rewarded_buttons.transform.GetChild(18).gameObject.SetActive(false);
             levels.transform.GetChild(18).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 20)
+        else if (rewarded_level == 20)
         {
             rewarded_buttons.transform.GetChild(19).gameObject.SetActive(false);
             levels.transform.GetChild(19).GetComponent<Button>().interactable = true;
@@ -724,31 +724,31 @@ public class MainMenu : MonoBehaviour
         }
 
       
-        else if (dummycurrentlevels == 21)
+        else if (rewarded_level == 21)
         {
             rewarded_buttons.transform.GetChild(20).gameObject.SetActive(false);
             levels.transform.GetChild(20).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 22)
+        else if (rewarded_level == 22)
         {
             rewarded_buttons.transform.GetChild(21).gameObject.SetActive(false);
             levels.transform.GetChild(21).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 23)
+        else if (rewarded_level == 23)
         {
             rewarded_buttons.transform.GetChild(22).gameObject.SetActive(false);
             levels.transform.GetChild(22).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 24)
+        else if (rewarded_level == 24)
         {
             rewarded_buttons.transform.GetChild(23).gameObject.SetActive(false);
             levels.transform.GetChild(23).GetComponent<Button>().interactable = true;
 
         }
-        else if (dummycurrentlevels == 25)
+        else if (rewarded_level == 25)
         {
             rewarded_buttons.transform.GetChild(24).gameObject.SetActive(false);
             levels.transform.GetChild(24).GetComponent<Button>().interactable = true;

@@ -22,9 +22,9 @@ public abstract class GameTest {
 		MainMenu.currentcontrol = 1;
 		MainMenu.currenthandle = 1;
 		MainMenu.issound = true;
-		MainMenu.dummychecking = false;
+		MainMenu.rewarded_unlock = false;
 		GManager.iscomp = GManager.iscarbuy = false;
-		GManager.cuurent_car_color = GManager.cuurent_car_handle = 0;
+		GManager.current_car_color = GManager.current_car_handle = 0;
 		RCC_Settings.instance = new RCC_Settings();
 	}
 

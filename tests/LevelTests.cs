@@ -248,7 +248,7 @@ public class LevelTests : GameTest {
 		Assert.True(RCC_Settings.instance.useSteeringWheelForSteering);
 		Assert.False(RCC_Settings.instance.useAccelerometerForSteering);
 		Game.color(3);
-		Assert.Equal(3, GManager.cuurent_car_color);
+		Assert.Equal(3, GManager.current_car_color);
 		Game.steering(0);
 		Engine.Frame();
 		Assert.Equal(0, MainMenu.currenthandle);

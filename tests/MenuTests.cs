@@ -217,7 +217,7 @@ public class MenuTests : GameTest {
 	[Fact]
 	public void CoinsTextAndMenuCarColourFollowTheSavedChoice() {
 		PlayerPrefs.SetInt("gamecoins", 1200);
-		GManager.cuurent_car_color = 2;
+		GManager.current_car_color = 2;
 		Load(1);
 		var materials = Menu.mainmenucar.GetComponent<MeshRenderer>().materials;
 		Assert.Equal("1200", Menu.cointext.text);
